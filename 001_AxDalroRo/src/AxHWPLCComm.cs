@@ -27,7 +27,7 @@ namespace AxDalroRo
         /// Stays null until AttachInterfaces succeeds; every member below checks it and throws
         /// InvalidActiveXStateException rather than calling into a missing control.
         /// </summary>
-        private DalroRo._HWPLCComm  ocx;
+        private DalroRo.HWPLCComm___v0  ocx;
         
         private AxHWPLCCommEventMulticaster eventMulticaster;
         
@@ -240,7 +240,7 @@ namespace AxDalroRo
             {
                 // If the cast or GetOcx fails, the exception is swallowed and ocx remains null, so
                 // later property and method calls throw instead of failing here.
-                this.ocx = ((DalroRo._HWPLCComm)(this.GetOcx()));
+                this.ocx = ((DalroRo.HWPLCComm___v0)(this.GetOcx()));
             }
             catch (System.Exception)
             {

@@ -48,7 +48,7 @@ namespace DalroRo
 
 		public void Dispose()
 		{
-			this.Finalize();
+			this.Release();
 			GC.SuppressFinalize(this);
 		}
 	}

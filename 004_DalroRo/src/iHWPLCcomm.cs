@@ -213,7 +213,7 @@ namespace DalroRo
 
     /// <summary>
     /// Dual dispatch interface of the communication object. Only Run is declared here, so the other
-    /// settings are reached through HWPLCComm.
+    /// settings are reached through HWPLCComm___v0.
     /// </summary>
     [ComImport, Guid("2066A165-4B69-4394-8BCC-E0F182FD8635"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface _HWPLCComm
