@@ -64,7 +64,7 @@ public sealed class TestFolder : IDisposable
     /// </summary>
     public string[] Read(string file, string attribute)
     {
-        return XDocument.Parse(File.ReadAllText(Path.Combine(Root, file))).Descendants()
+        return XDocument.Load(Path.Combine(Root, file)).Descendants()
             .Select(element => (string)element.Attribute(attribute)).Where(value => value != null).ToArray();
     }
 

@@ -26,7 +26,7 @@ namespace BLL
             String mySelectQuery = String.Format("select top 1 weathertype,temperature,todayweather from todweather order by id desc");
             DataTable bh = new DataTable();
             bh = ba.getdt(mySelectQuery);
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\myWeather.xml", Encoding.Unicode);
+            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\myWeather.xml", Encoding.UTF8);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 
@@ -179,7 +179,7 @@ namespace BLL
             string mySelectQuery = "select beizhu from control ";
             DataTable bh = new DataTable();
             bh = ba.getdt(mySelectQuery);
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\name.xml", Encoding.Unicode);
+            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\name.xml", Encoding.UTF8);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 
