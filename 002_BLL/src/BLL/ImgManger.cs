@@ -95,16 +95,18 @@ namespace BLL
                     break;
 
             }
-            System.Drawing.Image bitmap = new System.Drawing.Bitmap(towidth, toheight);
-            System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap);
-            //设置画布的描绘质量
-            g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
-            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-            g.Clear(System.Drawing.Color.Transparent);
-
-            g.DrawImage(originalImage, new System.Drawing.Rectangle(0, 0, towidth, toheight), new System.Drawing.Rectangle(x, y, ow, oh), System.Drawing.GraphicsUnit.Pixel);
+            System.Drawing.Image bitmap = null;
+            System.Drawing.Graphics g = null;
             try
             {
+                bitmap = new System.Drawing.Bitmap(towidth, toheight);
+                g = System.Drawing.Graphics.FromImage(bitmap);
+                //设置画布的描绘质量
+                g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
+                g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+                g.Clear(System.Drawing.Color.Transparent);
+
+                g.DrawImage(originalImage, new System.Drawing.Rectangle(0, 0, towidth, toheight), new System.Drawing.Rectangle(x, y, ow, oh), System.Drawing.GraphicsUnit.Pixel);
                 bitmap.Save(thumbnailPath, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             catch (System.Exception e)
@@ -114,8 +116,8 @@ namespace BLL
             finally
             {
                 originalImage.Dispose();
-                bitmap.Dispose();
-                g.Dispose();
+                if (bitmap != null) bitmap.Dispose();
+                if (g != null) g.Dispose();
             }
         }
         #endregion
