@@ -101,8 +101,14 @@ namespace DAL
             openCon();
 
             addPar(com, param);
-            row = com.ExecuteNonQuery();
-            closeCon();
+            try
+            {
+                row = com.ExecuteNonQuery();
+            }
+            finally
+            {
+                closeCon();
+            }
 
             return row;
         }
@@ -141,9 +147,14 @@ namespace DAL
 
             addPar(com, param);
 
-            totalCount = com.ExecuteScalar();
-
-            closeCon();
+            try
+            {
+                totalCount = com.ExecuteScalar();
+            }
+            finally
+            {
+                closeCon();
+            }
 
             return totalCount;
         }
@@ -162,9 +173,14 @@ namespace DAL
             OleDbDataAdapter adapter = new OleDbDataAdapter(sql, oleCon);
             DataTable dt = new DataTable();
 
-            adapter.Fill(dt);//dt是查询返回值
-
-            closeCon();
+            try
+            {
+                adapter.Fill(dt);//dt是查询返回值
+            }
+            finally
+            {
+                closeCon();
+            }
 
             return dt;
 

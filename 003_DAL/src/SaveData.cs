@@ -56,8 +56,14 @@ namespace DAL
             string lastime = DateTime.Now.ToShortDateString();
 
             sql = "update iftime set lastime= ? where ID=2"; 
-           int cnt = this.executeNonQureyNoOpenCon(sql, new OleDbParameter("@lastime", lastime));
-            this.closeCon();
+            try
+            {
+                int cnt = this.executeNonQureyNoOpenCon(sql, new OleDbParameter("@lastime", lastime));
+            }
+            finally
+            {
+                this.closeCon();
+            }
         }
 
 
