@@ -1,39 +1,55 @@
 using System;
-using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
 
 namespace DalroRo
 {
-	internal sealed partial class __HWPLCComm_EventProvider
+	internal sealed partial class __HWPLCComm_EventProvider : __HWPLCComm_Event, IDisposable
 	{
-		~__HWPLCComm_EventProvider()
+		private IConnectionPointContainer m_ConnectionPointContainer;
+
+		private System.Collections.ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		private void Init()
 		{
-			this.Release();
+			var connectionPoint = default(IConnectionPoint);
+			var eventInterfaceId = new Guid(new byte[]
+			{
+				241,
+				105,
+				94,
+				40,
+				92,
+				103,
+				168,
+				70,
+				143,
+				117,
+				63,
+				209,
+				45,
+				237,
+				165,
+				65
+			});
+			// Init must run before listeners attach, since it resolves the event connection point.
+			this.m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out connectionPoint);
+			this.m_ConnectionPoint = connectionPoint;
+			this.m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
-		/// <summary>
-		/// Unadvises every sink that was connected and releases the connection point that Init took.
-		/// </summary>
-		private void Release()
+		public __HWPLCComm_EventProvider(object RCWfromCCW)
 		{
-			lock (this)
-			{
-				try
-				{
-					if (this.m_ConnectionPoint != null)
-					{
-						foreach (__HWPLCComm_SinkHelper sink in this.m_aEventSinkHelpers)
-						{
-							this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
-						}
-						Marshal.ReleaseComObject(this.m_ConnectionPoint);
-						this.m_ConnectionPoint = null;
-					}
-				}
-				catch (Exception)
-				{
-					// A finalizer must not throw; a connection point that is already gone has nothing left to release.
-				}
-			}
+			// The cast throws InvalidCastException if the object lacks IConnectionPointContainer;
+			// the connection point is only looked up later, in Init.
+			this.m_ConnectionPointContainer = (IConnectionPointContainer)RCWfromCCW;
+		}
+
+		public void Dispose()
+		{
+			this.Release();
+			GC.SuppressFinalize(this);
 		}
 	}
 }
