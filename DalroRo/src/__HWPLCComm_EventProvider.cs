@@ -14,25 +14,7 @@ namespace DalroRo
 		private void Init()
 		{
 			var connectionPoint = default(IConnectionPoint);
-			var eventInterfaceId = new Guid(new byte[]
-			{
-				241,
-				105,
-				94,
-				40,
-				92,
-				103,
-				168,
-				70,
-				143,
-				117,
-				63,
-				209,
-				45,
-				237,
-				165,
-				65
-			});
+			var eventInterfaceId = typeof(__HWPLCComm).GUID;
 			// Init must run before listeners attach, since it resolves the event connection point.
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out connectionPoint);
 			this.m_ConnectionPoint = connectionPoint;
