@@ -1,10 +1,10 @@
 namespace DalroRo;
 
 /// <summary>
-/// COM coclass wrapper; instances are created through COM, and ClassInterface 0 means the runtime
+/// COM coclass wrapper; instances are created through COM, and ClassInterfaceType.None means the runtime
 /// generates no class interface, so callers reach members only through _iPoint or iPoint.
 /// </summary>
-[System.Runtime.InteropServices.ClassInterface((short)0)]
+[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
 [System.Runtime.InteropServices.ComImport()]
 [System.Runtime.InteropServices.Guid("3A5B4F07-8171-4A04-A459-6AD28C05A936")]
 public class iPointClass : DalroRo._iPoint, DalroRo.iPoint {
