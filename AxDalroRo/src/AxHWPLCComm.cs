@@ -5,15 +5,6 @@ namespace AxDalroRo
     using System.ComponentModel;
     using System.Windows.Forms;
 
-
-
-
-
-
-
-
-
-
     /// <summary>
     ///This class contains the methods to host an ActiveX Control.
     ///</summary>

@@ -1,5 +1,3 @@
-// Filename:  AxDalroRo.cs
-
 namespace AxDalroRo
 {
     /// <summary>
