@@ -11,7 +11,6 @@ namespace DAL
         {
             string sql = "";
             this.openCon();
-            int arrLong = HotelPad.hotel.Length;
 
             // Starts at index 1 so array index i maps to row ID i; element 0 is never saved.
             for (int i = 1; i < HotelPad.hotel.Length; i++)
@@ -58,7 +57,7 @@ namespace DAL
             sql = "update iftime set lastime= ? where ID=2"; 
             try
             {
-                int cnt = this.executeNonQureyNoOpenCon(sql, new OleDbParameter("@lastime", lastime));
+                this.executeNonQureyNoOpenCon(sql, new OleDbParameter("@lastime", lastime));
             }
             finally
             {

@@ -17,7 +17,7 @@ namespace BLL
             for (int i = 0; i < fileName.Length; i++)
             {
                 fileName[i] = IO.Path.GetFileName(filePath[i]);//通过路径获取文件名
-                String file = System.Convert.ToString(fileName[i]);
+                String file = fileName[i];
                 if (file.IndexOf(".jpg") > -1 || file.IndexOf(".JPG") > -1 || file.IndexOf(".gif") > -1 || file.IndexOf(".GIF") > -1)
                 {
                     MakeSmallImg(his_root + lslj + fileName[i], his_root + zslj + fileName[i], width, height, model);
@@ -34,7 +34,7 @@ namespace BLL
             for (int i = 0; i < fileName.Length; i++)
             {
                 fileName[i] = IO.Path.GetFileName(filePath[i]);//通过路径获取文件名
-                String file = System.Convert.ToString(fileName[i]);
+                String file = fileName[i];
                 if (file.IndexOf(".jpg") > -1 || file.IndexOf(".JPG") > -1 || file.IndexOf(".gif") > -1 || file.IndexOf(".GIF") > -1)
                 {
                     MakeSmallImg(his_root + "\\imageShow\\former_images\\" + fileName[i], his_root + "\\imageShow\\images\\" + fileName[i], 660, 375, "H");

@@ -23,9 +23,8 @@ namespace BLL
         /// </summary>
         public void createWeatherXml()
         {
-            String mySelectQuery = String.Format("select top 1 weathertype,temperature,todayweather from todweather order by id desc");
-            DataTable bh = new DataTable();
-            bh = ba.getdt(mySelectQuery);
+            String mySelectQuery = "select top 1 weathertype,temperature,todayweather from todweather order by id desc";
+            DataTable bh = ba.getdt(mySelectQuery);
             XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\myWeather.xml", Encoding.UTF8);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
@@ -59,7 +58,7 @@ namespace BLL
             for (int i = 0; i < fileName.Length; i++)
             {
                 fileName[i] = Path.GetFileName(filePath[i]);
-                if (fileName[i].ToString() != "Thumbs.db")
+                if (fileName[i] != "Thumbs.db")
                 {
                     xmlWriter.WriteStartElement("pic");
                     xmlWriter.WriteAttributeString("imgURL", "jpg\\" + fileName[i]);
@@ -110,9 +109,8 @@ namespace BLL
         /// </summary>
         public void createXml()
         {
-            DataTable bh = new DataTable();
             string mySelectQuery = "select distinct picname,picpath from picdownload where pictype='06' and Clidisplay=false";
-            bh = ba.getdt(mySelectQuery);
+            DataTable bh = ba.getdt(mySelectQuery);
 
             XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\imageShow\\xml\\images.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
@@ -142,9 +140,8 @@ namespace BLL
         public void thumbnail_list_createXml()
         {
             int i = 0; 
-            DataTable bh = new DataTable();
             string mySelectQuery = "select picname,picpath from(select distinct id ,picname,picpath from picdownload where pictype='05' and Clidisplay=false order by id desc)a";
-            bh = ba.getdt(mySelectQuery);
+            DataTable bh = ba.getdt(mySelectQuery);
 
             XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\3dflash\\thumbnail_list_3.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
@@ -177,8 +174,7 @@ namespace BLL
         public void create_namexml()
         {
             string mySelectQuery = "select beizhu from control ";
-            DataTable bh = new DataTable();
-            bh = ba.getdt(mySelectQuery);
+            DataTable bh = ba.getdt(mySelectQuery);
             XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\name.xml", Encoding.UTF8);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
@@ -229,8 +225,7 @@ namespace BLL
         public void create_statexml()
         {
             string mySelectQuery = "select iif(zt=false,0,1) as zt from control ";
-            DataTable bh = new DataTable();
-            bh = ba.getdt(mySelectQuery);
+            DataTable bh = ba.getdt(mySelectQuery);
             XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\state.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
@@ -281,8 +276,7 @@ namespace BLL
         public void create_totalxml()
         {
             string mySelectQuery = "select displayvalue,displayunit,textcolor,ifdisplay from hotelpad ";
-            DataTable bh = new DataTable();
-            bh = ba.getdt(mySelectQuery);
+            DataTable bh = ba.getdt(mySelectQuery);
             XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\total.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
@@ -320,7 +314,7 @@ namespace BLL
                 for (int i = 0; i < 60; i++)
                 {
                     fileName[i] = Path.GetFileName(filePath[i]);
-                    if (fileName[i].ToString() != "Thumbs.db")
+                    if (fileName[i] != "Thumbs.db")
                     {
                         xmlWriter.WriteStartElement("thumbnail");
                         xmlWriter.WriteAttributeString("filename", fileName[i]);
@@ -337,7 +331,7 @@ namespace BLL
                     for (int i = 0; i < fileName.Length; i++)
                     {
                         fileName[i] = Path.GetFileName(filePath[i]);
-                        if (fileName[i].ToString() != "Thumbs.db")
+                        if (fileName[i] != "Thumbs.db")
                         {                            
                             xmlWriter.WriteStartElement("thumbnail");
                             xmlWriter.WriteAttributeString("filename", fileName[i]);
@@ -370,7 +364,7 @@ namespace BLL
             for (int i = 0; i < fileName.Length; i++)
             {
                 fileName[i] = Path.GetFileName(filePath[i]);
-                if (fileName[i].ToString() != "Thumbs.db")
+                if (fileName[i] != "Thumbs.db")
                 {
                     xmlWriter.WriteStartElement("menu");
                     xmlWriter.WriteAttributeString("frame", "_blank");
@@ -400,7 +394,7 @@ namespace BLL
             for (int i = 0; i < fileName.Length; i++)
             {
                 fileName[i] = Path.GetFileName(filePath[i]);
-                if (fileName[i].ToString() != "Thumbs.db")
+                if (fileName[i] != "Thumbs.db")
                 {
                     xmlWriter.WriteStartElement("pic");
                     xmlWriter.WriteAttributeString("imgURL", "jpg\\" + fileName[i]);
