@@ -12,7 +12,7 @@ namespace DAL
     {
         private string conString;
         private OleDbConnection oleCon;
-        private SystemArugment sall = new SystemArugment();
+        private SystemArugment systemArgument = new SystemArugment();
 
 
         #region 1.初始化

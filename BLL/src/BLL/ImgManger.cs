@@ -7,12 +7,12 @@ namespace BLL
 {
     public class ImgManger
     {
-        SystemArugment sall = new SystemArugment();
+        SystemArugment systemArgument = new SystemArugment();
         
         public void MakeSmllImg_LifePhoto(string lslj, string zslj, int width, int height, string model)
         {
-            String his_root = sall.StartPath;
-            String[] filePath = IO.Directory.GetFiles(sall.StartPath + lslj);
+            String his_root = systemArgument.StartPath;
+            String[] filePath = IO.Directory.GetFiles(systemArgument.StartPath + lslj);
             String[] fileName = new String[filePath.Length];
             for (int i = 0; i < fileName.Length; i++)
             {
@@ -28,8 +28,8 @@ namespace BLL
         }
         public void MakeSmllImg_imageShow()
         {
-            String his_root = sall.StartPath;
-            String[] filePath = IO.Directory.GetFiles(sall.StartPath + "\\imageShow\\former_images");
+            String his_root = systemArgument.StartPath;
+            String[] filePath = IO.Directory.GetFiles(systemArgument.StartPath + "\\imageShow\\former_images");
             String[] fileName = new String[filePath.Length];
             for (int i = 0; i < fileName.Length; i++)
             {

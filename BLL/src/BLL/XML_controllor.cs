@@ -15,8 +15,8 @@ namespace BLL
     /// </summary>
     public class XML_controllor
     {
-        SystemArugment sall = new SystemArugment();
-        BaseDao ba = new BaseDao();
+        SystemArugment systemArgument = new SystemArugment();
+        BaseDao baseDao = new BaseDao();
         
         /// <summary>
         /// 天气XML
@@ -24,18 +24,18 @@ namespace BLL
         public void createWeatherXml()
         {
             String mySelectQuery = "select top 1 weathertype,temperature,todayweather from todweather order by id desc";
-            DataTable bh = ba.getdt(mySelectQuery);
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\myWeather.xml", Encoding.UTF8);
+            DataTable dt = baseDao.getdt(mySelectQuery);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\myWeather.xml", Encoding.UTF8);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 
             xmlWriter.WriteStartElement("weather");
-            if (bh.Rows.Count != 0)
+            if (dt.Rows.Count != 0)
             {
                 xmlWriter.WriteStartElement("wea");
-                xmlWriter.WriteAttributeString("weathertype", bh.Rows[0].ItemArray.GetValue(0).ToString());
-                xmlWriter.WriteAttributeString("temperature", bh.Rows[0].ItemArray.GetValue(1).ToString().Trim() + "℃");
-                xmlWriter.WriteAttributeString("todayweather", bh.Rows[0].ItemArray.GetValue(2).ToString().Trim() + "℃");
+                xmlWriter.WriteAttributeString("weathertype", dt.Rows[0].ItemArray.GetValue(0).ToString());
+                xmlWriter.WriteAttributeString("temperature", dt.Rows[0].ItemArray.GetValue(1).ToString().Trim() + "℃");
+                xmlWriter.WriteAttributeString("todayweather", dt.Rows[0].ItemArray.GetValue(2).ToString().Trim() + "℃");
                 xmlWriter.WriteEndElement();
             }
             xmlWriter.WriteEndElement();
@@ -46,9 +46,9 @@ namespace BLL
         /// </summary>
         public void createPicsXml()
         {
-            String[] filePath = Directory.GetFiles(sall.StartPath + "\\lifePhoto2\\jpg");
+            String[] filePath = Directory.GetFiles(systemArgument.StartPath + "\\lifePhoto2\\jpg");
             String[] fileName = new String[filePath.Length];
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\lifePhoto2\\pics.xml", null);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\lifePhoto2\\pics.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             xmlWriter.WriteStartElement("data");
@@ -75,9 +75,9 @@ namespace BLL
         public void createMusicXml()
         {
 
-            String[] filePath = Directory.GetFiles(sall.StartPath + "\\music\\mp3");
+            String[] filePath = Directory.GetFiles(systemArgument.StartPath + "\\music\\mp3");
             String[] fileName = new String[filePath.Length];
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\music\\playlist.xml", null);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\music\\playlist.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 
@@ -110,19 +110,19 @@ namespace BLL
         public void createXml()
         {
             string mySelectQuery = "select distinct picname,picpath from picdownload where pictype='06' and Clidisplay=false";
-            DataTable bh = ba.getdt(mySelectQuery);
+            DataTable dt = baseDao.getdt(mySelectQuery);
 
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\imageShow\\xml\\images.xml", null);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\imageShow\\xml\\images.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 
             xmlWriter.WriteStartElement("root");
             xmlWriter.WriteAttributeString("imageWidth", "500");
             xmlWriter.WriteAttributeString("imageHeight", "420");
-            for (int d = 0; d < bh.Rows.Count; d++)
+            for (int d = 0; d < dt.Rows.Count; d++)
             {
-                String name =Convert.ToString(bh.Rows[d].ItemArray.GetValue(0));
-                if (File.Exists(sall.StartPath + "\\imageShow\\images\\" + name))
+                String name =Convert.ToString(dt.Rows[d].ItemArray.GetValue(0));
+                if (File.Exists(systemArgument.StartPath + "\\imageShow\\images\\" + name))
                 {
                     xmlWriter.WriteStartElement("menu");
                 xmlWriter.WriteAttributeString("frame", "_blank");
@@ -141,16 +141,16 @@ namespace BLL
         {
             int i = 0; 
             string mySelectQuery = "select picname,picpath from(select distinct id ,picname,picpath from picdownload where pictype='05' and Clidisplay=false order by id desc)a";
-            DataTable bh = ba.getdt(mySelectQuery);
+            DataTable dt = baseDao.getdt(mySelectQuery);
 
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\3dflash\\thumbnail_list_3.xml", null);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\3dflash\\thumbnail_list_3.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             xmlWriter.WriteStartElement("thumbnails");
-            for (int d = 0; d < bh.Rows.Count; d++)
+            for (int d = 0; d < dt.Rows.Count; d++)
             {
-                String name = Convert.ToString(bh.Rows[d].ItemArray.GetValue(0));
-                if (File.Exists(sall.StartPath + "\\3dflash\\former_img\\" + name))
+                String name = Convert.ToString(dt.Rows[d].ItemArray.GetValue(0));
+                if (File.Exists(systemArgument.StartPath + "\\3dflash\\former_img\\" + name))
                 {
                     xmlWriter.WriteStartElement("thumbnail");
                 xmlWriter.WriteAttributeString("filename", name);
@@ -158,7 +158,7 @@ namespace BLL
                 xmlWriter.WriteEndElement();
                 i++;
                 }
-                if (d == bh.Rows.Count-1 && i > 0 && i<=60)
+                if (d == dt.Rows.Count-1 && i > 0 && i<=60)
                 {
                     d = -1;
                 }
@@ -174,8 +174,8 @@ namespace BLL
         public void create_namexml()
         {
             string mySelectQuery = "select beizhu from control ";
-            DataTable bh = ba.getdt(mySelectQuery);
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\name.xml", Encoding.UTF8);
+            DataTable dt = baseDao.getdt(mySelectQuery);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\name.xml", Encoding.UTF8);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 
@@ -185,7 +185,7 @@ namespace BLL
             for (; i < 10; i++)
             {
                 xmlWriter.WriteStartElement("curtain");
-                xmlWriter.WriteAttributeString("cname", bh.Rows[i].ItemArray.GetValue(0).ToString());
+                xmlWriter.WriteAttributeString("cname", dt.Rows[i].ItemArray.GetValue(0).ToString());
                 xmlWriter.WriteEndElement();
             }
             xmlWriter.WriteEndElement();
@@ -194,7 +194,7 @@ namespace BLL
             for (; i < 30; i++)
             {
                 xmlWriter.WriteStartElement("light");
-                xmlWriter.WriteAttributeString("lname", bh.Rows[i].ItemArray.GetValue(0).ToString());
+                xmlWriter.WriteAttributeString("lname", dt.Rows[i].ItemArray.GetValue(0).ToString());
                 xmlWriter.WriteEndElement();
             }
             xmlWriter.WriteEndElement();
@@ -203,7 +203,7 @@ namespace BLL
             for (; i < 40; i++)
             {
                 xmlWriter.WriteStartElement("sunshade");
-                xmlWriter.WriteAttributeString("sname", bh.Rows[i].ItemArray.GetValue(0).ToString());
+                xmlWriter.WriteAttributeString("sname", dt.Rows[i].ItemArray.GetValue(0).ToString());
                 xmlWriter.WriteEndElement();
             }
             xmlWriter.WriteEndElement();
@@ -212,7 +212,7 @@ namespace BLL
             for (; i < 55; i++)
             {
                 xmlWriter.WriteStartElement("ventilation");
-                xmlWriter.WriteAttributeString("vname", bh.Rows[i].ItemArray.GetValue(0).ToString());
+                xmlWriter.WriteAttributeString("vname", dt.Rows[i].ItemArray.GetValue(0).ToString());
                 xmlWriter.WriteEndElement();
             }
             xmlWriter.WriteEndElement();
@@ -225,8 +225,8 @@ namespace BLL
         public void create_statexml()
         {
             string mySelectQuery = "select iif(zt=false,0,1) as zt from control ";
-            DataTable bh = ba.getdt(mySelectQuery);
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\state.xml", null);
+            DataTable dt = baseDao.getdt(mySelectQuery);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\state.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 
@@ -236,7 +236,7 @@ namespace BLL
             for (; i < 10; i++)
             {
                 xmlWriter.WriteStartElement("curtain");
-                xmlWriter.WriteAttributeString("cstate", bh.Rows[i].ItemArray.GetValue(0).ToString());
+                xmlWriter.WriteAttributeString("cstate", dt.Rows[i].ItemArray.GetValue(0).ToString());
                 xmlWriter.WriteEndElement();
             }
             xmlWriter.WriteEndElement();
@@ -245,7 +245,7 @@ namespace BLL
             for (; i < 30; i++)
             {
                 xmlWriter.WriteStartElement("light");
-                xmlWriter.WriteAttributeString("lstate", bh.Rows[i].ItemArray.GetValue(0).ToString());
+                xmlWriter.WriteAttributeString("lstate", dt.Rows[i].ItemArray.GetValue(0).ToString());
                 xmlWriter.WriteEndElement();
             }
             xmlWriter.WriteEndElement();
@@ -254,7 +254,7 @@ namespace BLL
             for (; i < 40; i++)
             {
                 xmlWriter.WriteStartElement("sunshade");
-                xmlWriter.WriteAttributeString("sstate", bh.Rows[i].ItemArray.GetValue(0).ToString());
+                xmlWriter.WriteAttributeString("sstate", dt.Rows[i].ItemArray.GetValue(0).ToString());
                 xmlWriter.WriteEndElement();
             }
             xmlWriter.WriteEndElement();
@@ -263,7 +263,7 @@ namespace BLL
             for (; i < 55; i++)
             {
                 xmlWriter.WriteStartElement("ventilation");
-                xmlWriter.WriteAttributeString("vstate", bh.Rows[i].ItemArray.GetValue(0).ToString());
+                xmlWriter.WriteAttributeString("vstate", dt.Rows[i].ItemArray.GetValue(0).ToString());
                 xmlWriter.WriteEndElement();
             }
             xmlWriter.WriteEndElement();
@@ -276,21 +276,21 @@ namespace BLL
         public void create_totalxml()
         {
             string mySelectQuery = "select displayvalue,displayunit,textcolor,ifdisplay from hotelpad ";
-            DataTable bh = ba.getdt(mySelectQuery);
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\total.xml", null);
+            DataTable dt = baseDao.getdt(mySelectQuery);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\total.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 
             xmlWriter.WriteStartElement("totals");
             String ifStart;
-            for (int i = 0; i < bh.Rows.Count; i++)
+            for (int i = 0; i < dt.Rows.Count; i++)
             {
-                ifStart = bh.Rows[i].ItemArray.GetValue(3).ToString();
+                ifStart = dt.Rows[i].ItemArray.GetValue(3).ToString();
                 if (ifStart != "bak")
                 {
                     xmlWriter.WriteStartElement("varnum");
-                    xmlWriter.WriteAttributeString("showtext", bh.Rows[i].ItemArray.GetValue(0).ToString() + bh.Rows[i].ItemArray.GetValue(1));
-                    xmlWriter.WriteAttributeString("textcolor", bh.Rows[i].ItemArray.GetValue(2).ToString());
+                    xmlWriter.WriteAttributeString("showtext", dt.Rows[i].ItemArray.GetValue(0).ToString() + dt.Rows[i].ItemArray.GetValue(1));
+                    xmlWriter.WriteAttributeString("textcolor", dt.Rows[i].ItemArray.GetValue(2).ToString());
                     xmlWriter.WriteEndElement();
                 }
             }
@@ -303,9 +303,9 @@ namespace BLL
         /// </summary>
         public void createmicro()
         {
-            String[] filePath = Directory.GetFiles(sall.StartPath + "\\3dflash\\thumbnails");
+            String[] filePath = Directory.GetFiles(systemArgument.StartPath + "\\3dflash\\thumbnails");
             String[] fileName = new String[filePath.Length];
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\3dflash\\thumbnail_list_3.xml", null);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\3dflash\\thumbnail_list_3.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             xmlWriter.WriteStartElement("thumbnails");
@@ -355,9 +355,9 @@ namespace BLL
         /// </summary>
         public void createshowxml()
         {
-            String[] filePath = Directory.GetFiles(sall.StartPath + "\\imageShow\\images");
+            String[] filePath = Directory.GetFiles(systemArgument.StartPath + "\\imageShow\\images");
             String[] fileName = new String[filePath.Length];
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\imageShow\\xml\\images.xml", null);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\imageShow\\xml\\images.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             xmlWriter.WriteStartElement("root");
@@ -382,9 +382,9 @@ namespace BLL
         public void createiewerxml()
         {
 
-            String[] filePath = Directory.GetFiles(sall.StartPath + "\\lifePhoto2\\jpg");
+            String[] filePath = Directory.GetFiles(systemArgument.StartPath + "\\lifePhoto2\\jpg");
             String[] fileName = new String[filePath.Length];
-            XmlTextWriter xmlWriter = new XmlTextWriter(sall.StartPath + "\\lifePhoto2\\pics.xml", null);
+            XmlTextWriter xmlWriter = new XmlTextWriter(systemArgument.StartPath + "\\lifePhoto2\\pics.xml", null);
             xmlWriter.Formatting = Formatting.Indented;
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             xmlWriter.WriteStartElement("data");
