@@ -282,11 +282,11 @@ namespace BLL
             xmlWriter.WriteRaw("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
 
             xmlWriter.WriteStartElement("totals");
-            String ifStart;
+            String ifDisplay;
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                ifStart = dt.Rows[i].ItemArray.GetValue(3).ToString();
-                if (ifStart != "bak")
+                ifDisplay = dt.Rows[i].ItemArray.GetValue(3).ToString();
+                if (ifDisplay != "bak")
                 {
                     xmlWriter.WriteStartElement("varnum");
                     xmlWriter.WriteAttributeString("showtext", dt.Rows[i].ItemArray.GetValue(0).ToString() + dt.Rows[i].ItemArray.GetValue(1));
